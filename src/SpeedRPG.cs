@@ -1,0 +1,36 @@
+using UnityEngine;
+
+/// <summary>
+/// Picking it up adds 1 to the sideways speed multiplier; the score card shows it out of 3.
+/// </summary>
+public class SpeedRPG : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		InvokeRepeating ("ChangeColor", 1, 1);
+		Rigidbody2D rb = gameObject.GetComponent<Rigidbody2D> ();
+		rb.velocity = new Vector3 (0, -1, 0);
+	}
+
+	/// <summary>
+	/// Each channel is random between 0.50 and 0.99.
+	/// </summary>
+	void ChangeColor()
+	{
+		float r = 0.01f * Random.Range (50, 100);
+		float g = 0.01f * Random.Range (50, 100);
+		float b = 0.01f * Random.Range (50, 100);
+
+		GetComponent<SpriteRenderer>().color = new Color(r,g,b,1);
+	}
+
+	void OnTriggerEnter2D(Collider2D col)
+	{
+		if (col.CompareTag ("player") ) {
+			Destroy (this.gameObject);
+			Player1.rpgSpeed++;
+			Player1.pickupSound = true;
+		}
+
+	}
+}

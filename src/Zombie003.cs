@@ -1,0 +1,112 @@
+using UnityEngine;
+
+public class Zombie003 : MonoBehaviour
+{
+    int speed;
+    int side;
+    int dir;
+
+    public GameObject dyingZombie;
+    public GameObject wormSpawn;
+
+   
+
+    float health;
+    bool dying;
+
+    int deathanim;
+  
+
+
+    void Start()
+    {
+        ZombieSpawnner.zombiesInScreen++;
+        health = 1f * GameConstants.difficulty;
+        health = Mathf.Clamp(health, -1, 10);
+        dying = false;
+        side = 0;
+        // Vomit runs immediately and then every 3 seconds until the object is destroyed.
+        InvokeRepeating("Vomit", 0, 3);
+    }
+
+
+    void FixedUpdate()
+    {
+        if (!dying)
+        {
+            if (side <= 0)
+            {
+                speed = Random.Range(0, 30);
+                side = 7;
+                if (speed > 10 && speed < 15)
+                {
+                    dir = -1;
+                }
+                if (speed > 15 && speed < 20)
+                {
+                    dir = 1;
+                }
+            }
+            if (transform.position.x <= -2.3f)
+            {
+                dir = 1;
+            }
+            if (transform.position.x >= 2.3f)
+            {
+                dir = -1;
+            }
+            MovementAndRotation();
+        }
+    }
+
+    void Vomit()
+    {
+        // The int overload excludes the upper bound, so the roll exceeds 30 only when difficulty
+        // is at least 32.
+        int random = Random.Range(0, GameConstants.difficulty);
+        // Integer division caps the worms on screen: at difficulty 40 the limit is 8.
+        if (random > 30 && ZombieSpawnner.vomitOnScreen < GameConstants.difficulty / 5)
+        {
+            GameObject wormSpawnObject = Instantiate(wormSpawn, transform.position, transform.rotation) as GameObject;
+            // Each worm spawn object is removed after 6 seconds.
+            Destroy(wormSpawnObject, 6);
+        }
+    }
+
+
+    void MovementAndRotation()
+    {
+        if (speed < 10)
+        {
+            transform.Translate(Vector3.down * Time.deltaTime);
+        }
+        transform.Translate(Vector3.right * Time.deltaTime * dir);
+
+        float angle = dir * 30;
+        transform.rotation = Quaternion.Euler(0, 0, angle);
+        side -= 1;
+    }
+
+
+    void ZombieDamaged(float dmg)
+    {
+        health -= dmg;
+        if (health <= 0)
+        {
+            // This kind is worth 3 points, against 1 for the others.
+            Player1.zombiePoints+= 3;
+            Destroy(gameObject);
+            GameObject clone = Instantiate(dyingZombie, transform.position, transform.rotation) as GameObject;
+            Destroy(clone, 5);
+            ZombieSpawnner.zombiesInScreen--;
+        }
+    }
+
+    void OnTriggerEnter2D(Collider2D col)
+    {
+        if (col.CompareTag("player"))
+        {
+            col.SendMessageUpwards("PlayerDamaged", 0.3f * GameConstants.difficulty);
+        }
+    }
+}
