@@ -22,6 +22,10 @@ public class FinalStats : MonoBehaviour {
 		Level.text = "Level Achieved: " + Player1.level;
 		Rank.text = "Rank Attained: " + Player1.playerRank;
 		ZombiePoints.text = "ZombiePoints: " + Player1.zombiePoints;
+		// Shown once the player has died.
+		if (GameConstants.gameEnd) {
+			finalStats.SetActive (true);
+		}
 	}
 
 	/// <summary>

@@ -17,7 +17,7 @@ public class GunScriptAlt : MonoBehaviour {
     public static int gunReserve;
 	// Use this for initialization
 	void Start () {
-		player = GameObject.FindGameObjectWithTag ("Player");
+		player = GameObject.FindGameObjectWithTag ("player");
 		// oldGun starts at 0 while gunReserve starts at 2, so the first Update swaps the starting
 		// gun out for a fresh copy.
 		oldGun = 0;

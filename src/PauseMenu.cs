@@ -58,9 +58,12 @@ public class PauseMenu : MonoBehaviour {
 	}
 
 
+	/// <summary>
+	/// Scene 0 opens on the start screen, so the main menu is a restart.
+	/// </summary>
 	public void MainMenu()
 	{
-		
+		Restart ();
 	}
 	public void Quit()
 	{

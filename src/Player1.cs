@@ -133,7 +133,7 @@ public class Player1 : MonoBehaviour {
 		
 	//the zombies find and call this function when zombie and player interact
     //identification is by the name of this function and send message tool of unity
-	private void PlayerDamaged(int dmg)
+	private void PlayerDamaged(float dmg)
 	{
 		health -= dmg;			//reduces the player health value by dmg
 		if (health > rpgMaxHealth) {
