@@ -57,8 +57,8 @@ public static class Program {
 
 		startScreen = new GameObject ("start screen");
 		startCanvas = startScreen.AddComponent<StartCanvas> ();
-		pauseUI = Panel ("pause panel");
-		finalPanel = Panel ("final stats");
+		pauseUI = new GameObject ("pause panel");
+		finalPanel = new GameObject ("final stats");
 		GameObject hud = new GameObject ("HUD");
 		ScoreCard card = hud.AddComponent<ScoreCard> ();
 		card.gunNameText = Label (hud, "gun");
@@ -134,12 +134,6 @@ public static class Program {
 		return child;
 	}
 
-	static GameObject Panel (string name) {
-		GameObject panel = new GameObject (name);
-		panel.SetActive (false);
-		return panel;
-	}
-
 	static Text Label (GameObject panel, string name) {
 		return Child (panel, name, 0).AddComponent<Text> ();
 	}
@@ -193,8 +187,12 @@ public static class Program {
 			Console.WriteLine ("that button is not on screen");
 			return;
 		}
+		GameObject shown = startScreen;
 		click ();
 		Run (0);
+		// A scene that was loaded again runs its first frame before the player can act.
+		if (startScreen != shown)
+			Run (0);
 	}
 
 	/// <summary>
