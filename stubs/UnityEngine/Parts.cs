@@ -74,7 +74,7 @@ namespace UnityEngine {
 
 	public enum Space { World, Self }
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Moved, Ended }
 
 	public struct Touch {
 		public Vector2 position;
