@@ -17,7 +17,7 @@ public class shoot1 : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		// Each fire rate point shortens the interval by a tenth of the base rate.
+		// Each fire rate point adds a tenth to the gun's rate of fire.
 		timer += Time.deltaTime;
 		if (timer >= shootInterval / (1 + 0.1f * rpgFireRate)) {
 			timer = 0;
