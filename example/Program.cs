@@ -208,7 +208,6 @@ public static class Program {
 		Console.WriteLine ("open: " + (open.Any () ? string.Join (", ", open) : "none"));
 		foreach (Text label in Engine.Active<Text> ().Where (t => !string.IsNullOrEmpty (t.text)))
 			Console.WriteLine ("  " + label.gameObject.name + ": " + label.text);
-		Vector3 at = player == null ? Vector3.zero : player.transform.position;
-		Console.WriteLine (player == null ? "player: dead" : FormattableString.Invariant ($"player at ({at.x:0.00}, {at.y:0.00})"));
+		Console.WriteLine (player == null ? "player: dead" : FormattableString.Invariant ($"player at ({player.transform.position.x:0.00}, {player.transform.position.y:0.00})"));
 	}
 }
