@@ -9,6 +9,7 @@ public class Worm01 : MonoBehaviour {
 	public GameObject dyingWorm;
 	private int move;
 	private float health;
+	private bool dying;
 	void Start () {
 		health = 5;
 		Rigidbody2D rb = GetComponent<Rigidbody2D> ();
@@ -27,7 +28,7 @@ public class Worm01 : MonoBehaviour {
 		if (randomVal == 0) {
 			randomVal = -1;
 		}
-		transform.Translate(Vector3.left * move* Time.deltaTime);
+		transform.Translate(Vector3.right * move* Time.deltaTime);
 		// Past the edges, move is forced back so the worm heads toward the centre.
 		if (transform.position.x > 2.3){
 			move = -6;
@@ -48,7 +49,8 @@ public class Worm01 : MonoBehaviour {
 	{
 		health = health - dmg;			//will reduce the health value by dmg
 
-		if (health <= 0) {              //when zombie health is 0
+		if (health <= 0 && !dying) {    //when zombie health is 0, once
+			dying = true;
 			Destroy(gameObject);		//destroy this zombie object
 			GameObject dyingWormObject = Instantiate (dyingWorm, transform.position, transform.rotation) as GameObject;
 			Destroy (dyingWormObject, 5f);

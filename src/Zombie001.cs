@@ -83,8 +83,9 @@ public class Zombie001 : MonoBehaviour
     void ZombieDamaged(float dmg)
     {
         health -= dmg;
-        if (health <= 0)
+        if (health <= 0 && !dying)
         {
+            dying = true;
             // Destroy is deferred to the end of the frame, so transform is still valid for placing
             // the corpse below.
             Destroy(gameObject);

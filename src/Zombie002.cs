@@ -80,7 +80,7 @@ public class Zombie002 : MonoBehaviour
     void ZombieDamaged(float dmg)
     {
         health -= dmg;
-        if (health <= 0)
+        if (health <= 0 && !dying)
         {
             dying = true;
             // The flag stops movement and the animator bool is set. The object is still destroyed

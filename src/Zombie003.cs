@@ -91,8 +91,9 @@ public class Zombie003 : MonoBehaviour
     void ZombieDamaged(float dmg)
     {
         health -= dmg;
-        if (health <= 0)
+        if (health <= 0 && !dying)
         {
+            dying = true;
             // This kind is worth 3 points, against 1 for the others.
             Player1.zombiePoints+= 3;
             Destroy(gameObject);

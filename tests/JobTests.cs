@@ -49,13 +49,22 @@ public class JobTests : GameTest {
 		Play ("normal");
 		shoot1.rpgFireRate = 90;
 		shoot1.rpgDamage = 100;
+		// Two bullets meeting one beside the line of fire in the same step kill it once.
+		GameObject beside = Place (kind, 1.5f, 2);
+		GameObject bullet = Engine.Active<shoot1> () [0].bullet;
+		UnityEngine.Object.Instantiate (bullet, beside.transform.position, Quaternion.identity);
+		UnityEngine.Object.Instantiate (bullet, beside.transform.position, Quaternion.identity);
+		Play ("wait 0.1");
+		Assert.Equal ((points, 0), (Player1.zombiePoints, ZombieSpawnner.zombiesInScreen));
+		Assert.Single (Sprites (corpse));
 		Place (kind, 0, 2);
 		Play ("wait 0.5");
-		Assert.Equal (points, Player1.zombiePoints);
-		GameObject dead = Assert.Single (Sprites (corpse));
+		Assert.Equal (2 * points, Player1.zombiePoints);
+		GameObject[] dead = Sprites (corpse);
+		Assert.Equal (2, dead.Length);
 		Assert.Empty (Sprites (kind));
 		Play ("wait 5");
-		Assert.True (dead == null);
+		Assert.All (dead, d => Assert.True (d == null));
 	}
 
 	[Fact]
@@ -135,6 +144,11 @@ public class JobTests : GameTest {
 		Place ("Zombie003", 0, -20);
 		Play ("wait 0.1");
 		Assert.NotEmpty (Engine.Active<Worm01> ());
+		// Past either edge of the road a worm heads back toward the centre.
+		GameObject right = Place ("Worm01", 2.5f, 5), left = Place ("Worm01", -2.5f, 5);
+		Play ("wait 0.5");
+		Assert.True (right.transform.position.x < 2.5f);
+		Assert.True (left.transform.position.x > -2.5f);
 	}
 
 	[Fact]
