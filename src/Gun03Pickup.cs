@@ -16,7 +16,7 @@ public class Gun03Pickup : MonoBehaviour {
 	void OnTriggerEnter2D(Collider2D col)
 	{
 		Debug.Log ("Gun3 triggered");
-		if((col.CompareTag ("player")))
+		if(col.CompareTag ("player"))
 		{
 			GunScriptAlt.gunReserve = 3;
 			Destroy (this.gameObject);

@@ -8,7 +8,7 @@ public class Gun04 : MonoBehaviour {
 
 	// Use this for initialization
 	void Awake () {
-        ScoreCard.gunName = ("Rifle");
+        ScoreCard.gunName = "Rifle";
         shoot1.shootInterval = 1f;
         shoot1.bulletPower = 1.8f;
         shoot1.bulletRange = 2f;

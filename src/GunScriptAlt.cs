@@ -23,7 +23,7 @@ public class GunScriptAlt : MonoBehaviour {
 		oldGun = 0;
 		gunReserve = 2;
 		// The gun is parented to the player so it moves along with the player.
-		presentGun = Instantiate (gunList [gunReserve], transform.position, Quaternion.identity) as GameObject;
+		presentGun = Instantiate (gunList [gunReserve], transform.position, Quaternion.identity);
 		presentGun.transform.parent = player.transform;
 	}
 	
@@ -32,7 +32,7 @@ public class GunScriptAlt : MonoBehaviour {
 	{
 		if (oldGun != gunReserve) {
 			Destroy (presentGun.gameObject);
-			presentGun = Instantiate (gunList [gunReserve], transform.position, transform.rotation) as GameObject;
+			presentGun = Instantiate (gunList [gunReserve], transform.position, transform.rotation);
 			presentGun.transform.parent = player.transform;
 			oldGun = gunReserve;
 		}

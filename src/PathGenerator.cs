@@ -29,7 +29,7 @@ public class PathGenerator : MonoBehaviour {
 
 	void DrawRoad()
 	{
-		GameObject road = Instantiate (roadTiles [0], transform.position, Quaternion.identity) as GameObject;
+		Instantiate (roadTiles [0], transform.position, Quaternion.identity);
 		newGeneratorPosition = transform.position;
 
 		newGeneratorPosition.y += 6;

@@ -150,15 +150,13 @@ public class Player1 : MonoBehaviour {
 	private void PlayerDie()
 	{
 
-		Vector3 spawningPosition = transform.position;
-		spawningPosition = new Vector3 (spawningPosition.x, transform.position.y, transform.position.z + 2);
+		Vector3 spawningPosition = new Vector3 (transform.position.x, transform.position.y, transform.position.z + 2);
 		PauseUI.SetActive (true);
 		// Destroy takes effect at the end of the frame, so transform can still be read below.
 		Destroy (this.gameObject);
-		GameObject dead = Instantiate (playerDead, spawningPosition, transform.rotation) as GameObject;
-		spawningPosition = transform.position;
-		spawningPosition = new Vector3 (spawningPosition.x - 1, transform.position.y, transform.position.z + 2);
-		GameObject deadHead = Instantiate (playerDeadHat, spawningPosition, transform.rotation) as GameObject;
+		Instantiate (playerDead, spawningPosition, transform.rotation);
+		spawningPosition = new Vector3 (transform.position.x - 1, transform.position.y, transform.position.z + 2);
+		Instantiate (playerDeadHat, spawningPosition, transform.rotation);
 		heading.text = "You Are Dead... ZombiePoints: " + zombiePoints;
 		GameConstants.gameEnd = true;		
 

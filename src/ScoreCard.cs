@@ -42,8 +42,7 @@ public class ScoreCard : MonoBehaviour {
         rpgDamage.text = "Damage:" + shoot1.rpgDamage + " /30";
         rpgFireRate.text = "Fire Rate: " + shoot1.rpgFireRate + " /30";
         playerLevel.text = Player1.level.ToString();
-        int dif = GameConstants.difficulty;
-        difficulty.text = "Difficulty: " + dif.ToString();
+        difficulty.text = "Difficulty: " + GameConstants.difficulty;
 		playerRank.text = "Rank: :" + Player1.playerRank;
     }
 

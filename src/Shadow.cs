@@ -21,8 +21,6 @@ public class Shadow : MonoBehaviour {
         pHeight = parentRend.bounds.size.y;
         pWidth = parentRend.bounds.size.x;
         spriteRend.color = new Color(0, 0, 0, 0.4f);
-        float width = this.GetComponent<Renderer>().bounds.size.x;
-        float height = this.GetComponent<Renderer>().bounds.size.y;       
         transform.localScale = new Vector3(1,1.5f, 1);
 
         // Only in Start is z pushed 0.1 further; ShadowNow keeps whatever z this sets.

@@ -13,7 +13,6 @@ public class Worm01 : MonoBehaviour {
 	void Start () {
 		health = 5;
 		Rigidbody2D rb = GetComponent<Rigidbody2D> ();
-		Quaternion rotation = Quaternion.Euler (0, 0, 0);
 		rb.velocity = new Vector3 (0, -1, 0);
 		move = 3;
 	}
@@ -52,7 +51,7 @@ public class Worm01 : MonoBehaviour {
 		if (health <= 0 && !dying) {    //when zombie health is 0, once
 			dying = true;
 			Destroy(gameObject);		//destroy this zombie object
-			GameObject dyingWormObject = Instantiate (dyingWorm, transform.position, transform.rotation) as GameObject;
+			GameObject dyingWormObject = Instantiate (dyingWorm, transform.position, transform.rotation);
 			Destroy (dyingWormObject, 5f);
 			ZombieSpawnner.wormsOnScreen--;
 																						//dead zombie decreases the counter by 1

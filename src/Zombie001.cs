@@ -93,7 +93,7 @@ public class Zombie001 : MonoBehaviour
             Player1.zombiePoints += 1;
 
 
-            GameObject dyingclonedzombie = Instantiate(dyingZombie, transform.position, transform.rotation) as GameObject;
+            GameObject dyingclonedzombie = Instantiate(dyingZombie, transform.position, transform.rotation);
             // The corpse clone is removed after 5 seconds.
             Destroy(dyingclonedzombie, 5);
             ZombieSpawnner.zombiesInScreen--;

@@ -88,7 +88,7 @@ public class Zombie002 : MonoBehaviour
             anim.SetBool("dying", true);
             Destroy(gameObject);
 
-            GameObject GibsClone = Instantiate(DeadZombie002, transform.position, transform.rotation) as GameObject;
+            GameObject GibsClone = Instantiate(DeadZombie002, transform.position, transform.rotation);
             Destroy(GibsClone, 5);
             Player1.zombiePoints += 1;
             ZombieSpawnner.zombiesInScreen--;

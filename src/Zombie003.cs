@@ -67,7 +67,7 @@ public class Zombie003 : MonoBehaviour
         // Integer division caps the worms on screen: at difficulty 40 the limit is 8.
         if (random > 30 && ZombieSpawnner.vomitOnScreen < GameConstants.difficulty / 5)
         {
-            GameObject wormSpawnObject = Instantiate(wormSpawn, transform.position, transform.rotation) as GameObject;
+            GameObject wormSpawnObject = Instantiate(wormSpawn, transform.position, transform.rotation);
             // Each worm spawn object is removed after 6 seconds.
             Destroy(wormSpawnObject, 6);
         }
@@ -97,7 +97,7 @@ public class Zombie003 : MonoBehaviour
             // This kind is worth 3 points, against 1 for the others.
             Player1.zombiePoints+= 3;
             Destroy(gameObject);
-            GameObject clone = Instantiate(dyingZombie, transform.position, transform.rotation) as GameObject;
+            GameObject clone = Instantiate(dyingZombie, transform.position, transform.rotation);
             Destroy(clone, 5);
             ZombieSpawnner.zombiesInScreen--;
         }

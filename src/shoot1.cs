@@ -21,7 +21,7 @@ public class shoot1 : MonoBehaviour {
 		timer += Time.deltaTime;
 		if (timer >= shootInterval / (1 + 0.1f * rpgFireRate)) {
 			timer = 0;
-			GameObject shot = Instantiate (bullet, transform.position, Quaternion.identity) as GameObject;
+			GameObject shot = Instantiate (bullet, transform.position, Quaternion.identity);
 			// The bullet flies at 10 units/s and is gone after bulletRange * rpgRange units.
 			shot.GetComponent<Rigidbody2D> ().velocity = Vector3.up * 10;
 			Destroy (shot, bulletRange * rpgRange / 10);
