@@ -39,7 +39,7 @@ public class Player1 : MonoBehaviour {
 		zombiePoints = 0;
 		// Milestones grow by 5 + 2i per step: 1, 8, 17, 28 and so on.
 		levelUpMilestones [0] = 1;
-		for (int i = 1; i < 220; i++)
+		for (int i = 1; i < levelUpMilestones.Length; i++)
 		{
 			levelUpMilestones [i] = (levelUpMilestones [i - 1] + 5 + 2 * ( i));
 		}
