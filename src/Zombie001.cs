@@ -2,8 +2,8 @@ using UnityEngine;
 
 public class Zombie001 : MonoBehaviour
 {
-    int speed;
-    int side;
+    int roll;
+    int stepsToRoll;
     int dir;
    
     public GameObject dyingZombie;
@@ -26,7 +26,7 @@ public class Zombie001 : MonoBehaviour
         health = 0.2f * GameConstants.difficulty;
         health = Mathf.Clamp(health, -1, 10);
         dying = false;
-        side = 0;
+        stepsToRoll = 0;
     }
 
 
@@ -37,15 +37,15 @@ public class Zombie001 : MonoBehaviour
             // Every 7 fixed steps a new roll in 0..29 is drawn. Below 10 the enemy also drifts
             // down. 11-14 sends it left and 16-19 sends it right. 10, 15 and 20-29 keep the
             // previous direction.
-            if (side <= 0)
+            if (stepsToRoll <= 0)
             {
-                speed = Random.Range(0, 30);
-                side = 7;
-                if (speed > 10 && speed < 15)
+                roll = Random.Range(0, 30);
+                stepsToRoll = 7;
+                if (roll > 10 && roll < 15)
                 {
                     dir = -1;
                 }
-                if (speed > 15 && speed < 20)
+                if (roll > 15 && roll < 20)
                 {
                     dir = 1;
                 }
@@ -67,7 +67,7 @@ public class Zombie001 : MonoBehaviour
 
     void MovementAndRotation()
     {
-        if (speed < 10)
+        if (roll < 10)
         {
             transform.Translate(Vector3.down * Time.deltaTime);
         }
@@ -76,7 +76,7 @@ public class Zombie001 : MonoBehaviour
         // The tilt follows the sideways direction: -30, 0 or 30 degrees.
         float angle = dir * 30;
         transform.rotation = Quaternion.Euler(0, 0, angle);
-        side -= 1;
+        stepsToRoll -= 1;
     }
 
 

@@ -4,8 +4,8 @@ public class Zombie002 : MonoBehaviour
 {
 
     
-    int speed;
-    int side;
+    int roll;
+    int stepsToRoll;
     int dir;
 
     Transform player;
@@ -27,7 +27,7 @@ public class Zombie002 : MonoBehaviour
         // Unlike the other kinds, this health is not capped, so it keeps growing with difficulty.
         health = 0.5f * GameConstants.difficulty;
         dying = false;
-        side = 0;
+        stepsToRoll = 0;
         anim = GetComponent<Animator>();
     }
 
@@ -37,15 +37,15 @@ public class Zombie002 : MonoBehaviour
         {
             // Every 7 fixed steps a roll in 0..29 is drawn. Below 10 adds downward drift, 11-14
             // goes left and 16-19 goes right. Other values keep the last direction.
-            if (side <= 0)
+            if (stepsToRoll <= 0)
             {
-                speed = Random.Range(0, 30);
-                side = 7;
-                if (speed > 10 && speed < 15)
+                roll = Random.Range(0, 30);
+                stepsToRoll = 7;
+                if (roll > 10 && roll < 15)
                 {
                     dir = -1;
                 }
-                if (speed > 15 && speed < 20)
+                if (roll > 15 && roll < 20)
                 {
                     dir = 1;
                 }
@@ -64,7 +64,7 @@ public class Zombie002 : MonoBehaviour
 
     void MovementAndRotation()
     {
-        if (speed < 10)
+        if (roll < 10)
         {
             transform.Translate(Vector3.down * Time.deltaTime);
         }
@@ -73,7 +73,7 @@ public class Zombie002 : MonoBehaviour
         // The tilt is 20 degrees per direction, shallower than the other kinds.
         float angle = dir * 20;
         transform.rotation = Quaternion.Euler(0, 0, angle);
-        side -= 1;
+        stepsToRoll -= 1;
     }
 
 

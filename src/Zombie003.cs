@@ -2,8 +2,8 @@ using UnityEngine;
 
 public class Zombie003 : MonoBehaviour
 {
-    int speed;
-    int side;
+    int roll;
+    int stepsToRoll;
     int dir;
 
     public GameObject dyingZombie;
@@ -24,7 +24,7 @@ public class Zombie003 : MonoBehaviour
         health = 1f * GameConstants.difficulty;
         health = Mathf.Clamp(health, -1, 10);
         dying = false;
-        side = 0;
+        stepsToRoll = 0;
         // Vomit runs immediately and then every 3 seconds until the object is destroyed.
         InvokeRepeating("Vomit", 0, 3);
     }
@@ -34,15 +34,15 @@ public class Zombie003 : MonoBehaviour
     {
         if (!dying)
         {
-            if (side <= 0)
+            if (stepsToRoll <= 0)
             {
-                speed = Random.Range(0, 30);
-                side = 7;
-                if (speed > 10 && speed < 15)
+                roll = Random.Range(0, 30);
+                stepsToRoll = 7;
+                if (roll > 10 && roll < 15)
                 {
                     dir = -1;
                 }
-                if (speed > 15 && speed < 20)
+                if (roll > 15 && roll < 20)
                 {
                     dir = 1;
                 }
@@ -76,7 +76,7 @@ public class Zombie003 : MonoBehaviour
 
     void MovementAndRotation()
     {
-        if (speed < 10)
+        if (roll < 10)
         {
             transform.Translate(Vector3.down * Time.deltaTime);
         }
@@ -84,7 +84,7 @@ public class Zombie003 : MonoBehaviour
 
         float angle = dir * 30;
         transform.rotation = Quaternion.Euler(0, 0, angle);
-        side -= 1;
+        stepsToRoll -= 1;
     }
 
 
