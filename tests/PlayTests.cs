@@ -3,9 +3,9 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// One test a job, played through the example's scene.
+/// What the game does, one test each, played through the example's scene.
 /// </summary>
-public class JobTests : GameTest {
+public class PlayTests : GameTest {
 
 	[Theory]
 	[InlineData ("normal", 2, 15, 1)]
